@@ -87,7 +87,7 @@ namespace HexaGrid
             drawmode6.Checked = token.DrawMode6;
             // This runs after the checkbox assignments because each change to Checked fires a
             // handler that recolours the rows; being last, this call sets the final colouring.
-            SelCheckBox(!token.DrawMode0);
+            SelCheckBox(token.DrawMode0);
             AlphaUpDown.Value = token.TransAlpha;
             BrushUpDown.Value = token.BrushWidth;
             // NumericUpDown throws if given a value outside Minimum..Maximum, so token sizes must

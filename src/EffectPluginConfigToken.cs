@@ -58,9 +58,8 @@ namespace HexaGrid
 			BrushWidth = 2;
 			AntiAliased = false;
 
-			DrawMode0 = false;
-			// Only the first line set is on by default, but with DrawMode0 false the active trio
-			// is DrawMode4-6, all false, so nothing is drawn until one is ticked.
+			DrawMode0 = true;
+			// Only the first line set is on by default: the top row is active, with "left" ticked.
 			DrawMode1 = true;
 			DrawMode2 = false;
 			DrawMode3 = false;

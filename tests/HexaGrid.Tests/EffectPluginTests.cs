@@ -63,6 +63,12 @@ namespace HexaGrid.Tests
         }
 
         [Fact]
+        public void TheDefaultTokenDrawsTheGrid()
+        {
+            Assert.Equal(Black, Render(new EffectPluginConfigToken())[Cx + 25, Cy + 43]);
+        }
+
+        [Fact]
         public void TransparentLinesLeaveTheSource()
         {
             Surface dst = Render(new EffectPluginConfigToken { DrawMode0 = true, DrawMode1 = true, TransAlpha = 0 });
