@@ -193,7 +193,7 @@ namespace HexaGrid
 						dstArgs.Graphics.SmoothingMode = SmoothingMode.None;
 
 					// Selection
-					dstArgs.Graphics.Clip = new Region(roi);	// Pour éviter de dépasser du calque
+					dstArgs.Graphics.SetClip(roi);	// Pour éviter de dépasser du calque
 
 					//
 					// Dessins des hexagones
@@ -390,6 +390,7 @@ namespace HexaGrid
 					}
 				}
 			}
+			p.Dispose();
 		}
 	}
 
