@@ -79,7 +79,7 @@ namespace HexaGrid
 			System.Drawing.Rectangle selectionRectangle = EnvironmentParameters.GetSelection(srcArgs.Bounds).GetBoundsInt();
 			ColorBgra PrimaryColor = EnvironmentParameters.PrimaryColor;
 			PrimaryColor.A = (byte)ept.TransAlpha;
-			Pen p = new Pen(Color.FromArgb(PrimaryColor.A, (int)PrimaryColor.R, (int)PrimaryColor.G, (int)PrimaryColor.B), ept.BrushWidth);
+			Pen p = new Pen(Color.FromArgb(PrimaryColor.A, PrimaryColor.R, PrimaryColor.G, PrimaryColor.B), ept.BrushWidth);
 			if (ept.EndMode == true)
 			{
 				p.StartCap = LineCap.Triangle;
@@ -156,17 +156,16 @@ namespace HexaGrid
 			int nb_repeated_x = (int)modulo_x + 2;
 			int nb_repeated_y = (int)modulo_y + 2;
 
-			float y_decal = 0;
 			float x_decal = 0;
+			float y_decal = 0;
 
-			// Shifts for the second and third line sets: four and two times a1 or b1, the names
-			// crossing x and y. With DrawMode0 set, size 100 moves set two by 200 and set three by
-			// 100.
-			float y_decal_cross1 = 4 * a1;
-			float x_decal_cross1 = 4 * b1;
+			// Shifts for the second and third line sets: four and two times a1 along x, or b1 along
+			// y. With DrawMode0 set, size 100 moves set two by 200 and set three by 100.
+			float x_decal_cross1 = 4 * a1;
+			float y_decal_cross1 = 4 * b1;
 
-			float y_decal_cross2 = 2 * a1;
-			float x_decal_cross2 = 2 * b1;
+			float x_decal_cross2 = 2 * a1;
+			float y_decal_cross2 = 2 * b1;
 
 			// The Graphics object is shared by the render calls, so clip and smoothing are set and
 			// lines drawn under one lock.
@@ -174,9 +173,9 @@ namespace HexaGrid
 			{
 				// Each rectangle of interest is copied from the source first, so the lines land on
 				// the original picture.
-				for (int thread = startIndex; thread < (startIndex + length); ++thread)
+				for (int roiIndex = startIndex; roiIndex < (startIndex + length); ++roiIndex)
 				{
-					Rectangle roi = rois[thread];
+					Rectangle roi = rois[roiIndex];
 					for (int y = roi.Top; y < roi.Bottom; ++y)
 					{
 						for (int x = roi.Left; x < roi.Right; ++x)
@@ -207,7 +206,7 @@ namespace HexaGrid
 								// Dessin des lignes demandés:
 								if (cross1 == true)
 								{
-									x1 = (j * seg_x) + middleX + y_decal;
+									x1 = (j * seg_x) + middleX + x_decal;
 									y1 = (i * seg_y) + middleY;
 
 									// 6 segs
@@ -237,7 +236,7 @@ namespace HexaGrid
 								// Dessin des lignes demandés:
 								if (cross2 == true)
 								{
-									x1 = (j * seg_x) + middleX + y_decal_cross1;
+									x1 = (j * seg_x) + middleX + x_decal_cross1;
 									y1 = (i * seg_y) + middleY;
 
 									// 6 segs
@@ -267,7 +266,7 @@ namespace HexaGrid
 								// Dessin des lignes demandés:
 								if (cross3 == true)
 								{
-									x1 = (j * seg_x) + middleX + y_decal_cross2;
+									x1 = (j * seg_x) + middleX + x_decal_cross2;
 									y1 = (i * seg_y) + middleY;
 
 									// 6 segs
@@ -300,7 +299,7 @@ namespace HexaGrid
 								if (cross1 == true)
 								{
 									x1 = (j * seg_x) + middleX;
-									y1 = (i * seg_y) + middleY + x_decal;
+									y1 = (i * seg_y) + middleY + y_decal;
 
 									// 6 segs
 									x2 = x1 + seg2_x;
@@ -330,7 +329,7 @@ namespace HexaGrid
 								if (cross2 == true)
 								{
 									x1 = (j * seg_x) + middleX;
-									y1 = (i * seg_y) + middleY + x_decal_cross1;
+									y1 = (i * seg_y) + middleY + y_decal_cross1;
 
 									// 6 segs
 									x2 = x1 + seg2_x;
@@ -360,7 +359,7 @@ namespace HexaGrid
 								if (cross3 == true)
 								{
 									x1 = (j * seg_x) + middleX;
-									y1 = (i * seg_y) + middleY + x_decal_cross2;
+									y1 = (i * seg_y) + middleY + y_decal_cross2;
 
 									// 6 segs
 									x2 = x1 + seg2_x;
