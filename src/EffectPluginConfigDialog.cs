@@ -15,7 +15,7 @@ namespace HexaGrid
         private Label label2;
         private NumericUpDown SizeUpDown;
         private CheckBox AntiAliased;
-        private TrackBar cbBrush;
+        private TrackBar tbBrush;
         private NumericUpDown BrushUpDown;
         private Label label5;
         private CheckBox drawmode2;
@@ -92,8 +92,8 @@ namespace HexaGrid
             BrushUpDown.Value = token.BrushWidth;
             // NumericUpDown throws if given a value outside Minimum..Maximum, so token sizes must
             // lie in 1..1000, brush width in 1..500 and alpha in 0..255.
-            SizeUpDown.Value = (decimal)token.SizeHexa;
-            SizbUpDown.Value = (decimal)token.SizeHexb;
+            SizeUpDown.Value = token.SizeHexa;
+            SizbUpDown.Value = token.SizeHexb;
             // The link is set after both sizes, because its handler calls UpdateSizes, which
             // copies the loaded horizontal size into the vertical one.
             cbSize.Checked = token.SizeLink;
@@ -117,7 +117,7 @@ namespace HexaGrid
             pictureBox4 = new PictureBox();
             pictureBox5 = new PictureBox();
             pictureBox6 = new PictureBox();
-            cbBrush = new TrackBar();
+            tbBrush = new TrackBar();
             BrushUpDown = new NumericUpDown();
             label5 = new Label();
             AntiAliased = new CheckBox();
@@ -140,7 +140,7 @@ namespace HexaGrid
             ((System.ComponentModel.ISupportInitialize)(pictureBox4)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(pictureBox5)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(pictureBox6)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(cbBrush)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(tbBrush)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(BrushUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(SizbUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(SizeHexb)).BeginInit();
@@ -346,20 +346,20 @@ namespace HexaGrid
             pictureBox6.TabStop = false;
             pictureBox6.Click += pictureBox6_Click;
             //
-            // cbBrush
+            // tbBrush
             //
-            cbBrush.Anchor = AnchorStyles.Top;
-            cbBrush.LargeChange = 10;
-            cbBrush.Location = new System.Drawing.Point(75, 215);
-            cbBrush.Maximum = 500;
-            cbBrush.Minimum = 1;
-            cbBrush.Name = "cbBrush";
-            cbBrush.Size = new Size(123, 42);
-            cbBrush.TabIndex = 7;
-            cbBrush.TickFrequency = 100;
-            cbBrush.TickStyle = TickStyle.None;
-            cbBrush.Value = 2;
-            cbBrush.Scroll += cbBrush_Scroll;
+            tbBrush.Anchor = AnchorStyles.Top;
+            tbBrush.LargeChange = 10;
+            tbBrush.Location = new System.Drawing.Point(75, 215);
+            tbBrush.Maximum = 500;
+            tbBrush.Minimum = 1;
+            tbBrush.Name = "tbBrush";
+            tbBrush.Size = new Size(123, 42);
+            tbBrush.TabIndex = 7;
+            tbBrush.TickFrequency = 100;
+            tbBrush.TickStyle = TickStyle.None;
+            tbBrush.Value = 2;
+            tbBrush.Scroll += tbBrush_Scroll;
             //
             // BrushUpDown
             //
@@ -529,7 +529,7 @@ namespace HexaGrid
             Controls.Add(drawmode);
             Controls.Add(label5);
             Controls.Add(BrushUpDown);
-            Controls.Add(cbBrush);
+            Controls.Add(tbBrush);
             Controls.Add(AntiAliased);
             Controls.Add(SizeUpDown);
             Controls.Add(label2);
@@ -544,7 +544,7 @@ namespace HexaGrid
             Controls.SetChildIndex(label2, 0);
             Controls.SetChildIndex(SizeUpDown, 0);
             Controls.SetChildIndex(AntiAliased, 0);
-            Controls.SetChildIndex(cbBrush, 0);
+            Controls.SetChildIndex(tbBrush, 0);
             Controls.SetChildIndex(BrushUpDown, 0);
             Controls.SetChildIndex(label5, 0);
             Controls.SetChildIndex(drawmode, 0);
@@ -566,7 +566,7 @@ namespace HexaGrid
             ((System.ComponentModel.ISupportInitialize)(pictureBox4)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(pictureBox5)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(pictureBox6)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(cbBrush)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(tbBrush)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(BrushUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(SizbUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(SizeHexb)).EndInit();
@@ -651,11 +651,11 @@ namespace HexaGrid
             FinishTokenUpdate();
         }
 
-        private void cbBrush_Scroll(object sender, EventArgs e)
+        private void tbBrush_Scroll(object sender, EventArgs e)
         {
-            if ((decimal)cbBrush.Value != BrushUpDown.Value)
+            if (tbBrush.Value != BrushUpDown.Value)
             {
-                BrushUpDown.Value = cbBrush.Value;
+                BrushUpDown.Value = tbBrush.Value;
                 Update();
                 FinishTokenUpdate();
             }
@@ -663,9 +663,9 @@ namespace HexaGrid
 
         private void BrushUpDown_ValueChanged(object sender, EventArgs e)
         {
-            if (cbBrush.Value != (int)BrushUpDown.Value)
+            if (tbBrush.Value != (int)BrushUpDown.Value)
             {
-                cbBrush.Value = (int)BrushUpDown.Value;
+                tbBrush.Value = (int)BrushUpDown.Value;
                 Update();
                 FinishTokenUpdate();
             }
@@ -673,7 +673,7 @@ namespace HexaGrid
 
         private void tbAlpha_Scroll(object sender, EventArgs e)
         {
-            if ((decimal)tbAlpha.Value != AlphaUpDown.Value)
+            if (tbAlpha.Value != AlphaUpDown.Value)
             {
                 AlphaUpDown.Value = tbAlpha.Value;
                 Update();
@@ -694,7 +694,7 @@ namespace HexaGrid
         private void drawmode1_CheckedChanged(object sender, EventArgs e)
         {
             if (drawmode1.Checked)
-                drawmode.Tag = (object)0;
+                drawmode.Tag = 0;
             // Any toggle in the top row, including an uncheck, makes the top row the active one.
             SelCheckBox(true);
             FinishTokenUpdate();
@@ -703,7 +703,7 @@ namespace HexaGrid
         private void drawmode2_CheckedChanged(object sender, EventArgs e)
         {
             if (drawmode2.Checked)
-                drawmode.Tag = (object)0;
+                drawmode.Tag = 0;
             SelCheckBox(true);
             FinishTokenUpdate();
         }
@@ -711,7 +711,7 @@ namespace HexaGrid
         private void drawmode3_CheckedChanged(object sender, EventArgs e)
         {
             if (drawmode3.Checked)
-                drawmode.Tag = (object)0;
+                drawmode.Tag = 0;
             SelCheckBox(true);
             FinishTokenUpdate();
         }
@@ -719,7 +719,7 @@ namespace HexaGrid
         private void drawmode4_CheckedChanged(object sender, EventArgs e)
         {
             if (drawmode4.Checked)
-                drawmode.Tag = (object)1;
+                drawmode.Tag = 1;
             // Any toggle in the bottom row, including an uncheck, makes the bottom row the active
             // one.
             SelCheckBox(false);
@@ -729,7 +729,7 @@ namespace HexaGrid
         private void drawmode5_CheckedChanged(object sender, EventArgs e)
         {
             if (drawmode5.Checked)
-                drawmode.Tag = (object)1;
+                drawmode.Tag = 1;
             SelCheckBox(false);
             FinishTokenUpdate();
         }
@@ -737,7 +737,7 @@ namespace HexaGrid
         private void drawmode6_CheckedChanged(object sender, EventArgs e)
         {
             if (drawmode6.Checked)
-                drawmode.Tag = (object)1;
+                drawmode.Tag = 1;
             SelCheckBox(false);
             FinishTokenUpdate();
         }
